@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class ControlRandomMaterials : MonoBehaviour {
+
+	public string[] colorM;
+	public GameObject graphic;
+	public GameObject InativeSun;
+
+	// Use this for initialization
+	void Start () {
+		if(colorM.Length > 0 && graphic) {
+			// colorM must hold at least three names, because the entry at index 2 is always used.
+			Material material = (Material)Resources.Load("Materials/" + colorM[2]);
+			graphic.GetComponent<MeshRenderer>().material = material;
+			// The sun object is hidden for every material except BG1.
+			if(material.name != "BG1") {
+				InativeSun.SetActive(false);
+			}
+		}
+	}
+}
