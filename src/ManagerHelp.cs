@@ -195,7 +195,7 @@ public class ManagerHelp : MonoBehaviour {
 		}
 	}
 
-	private void TouchCandy() {
+	private void CallCandyAudioGame() {
 		audioGame.SendMessage("CallCandyAudio");
 	}
 
