@@ -90,6 +90,14 @@ public static class Host {
 		foreach (ControlPlayer p in Object.FindObjectsOfType<ControlPlayer>()) {
 			Console.WriteLine("player " + p.gameObject.name + " at " + Place(p.transform) + (p.graphicG.transform.localScale.y < 0 ? " flipped" : " upright"));
 		}
+		foreach (ControlPlane p in Object.FindObjectsOfType<ControlPlane>()) {
+			float left = p.transform.position.x - p.transform.FindChild("Plane").localScale.x;
+			Console.WriteLine("plane " + p.gameObject.name + " from " + Math.Round(left, 3) + " to " + Math.Round(p.transform.position.x, 3));
+		}
+		GameObject candy = GameObject.FindGameObjectWithTag("candy");
+		if (candy) {
+			Console.WriteLine("candy at " + Place(candy.transform));
+		}
 		foreach (GUITexture t in Object.FindObjectsOfType<GUITexture>()) {
 			Console.WriteLine("image " + t.gameObject.name);
 		}

@@ -9,8 +9,7 @@ public class ControlRandomMaterials : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		if(colorM.Length > 0 && graphic) {
-			// colorM must hold at least three names, because the entry at index 2 is always used.
-			Material material = (Material)Resources.Load("Materials/" + colorM[2]);
+			Material material = (Material)Resources.Load("Materials/" + colorM[Random.Range(0, colorM.Length)]);
 			graphic.GetComponent<MeshRenderer>().material = material;
 			// The sun object is hidden for every material except BG1.
 			if(material.name != "BG1") {

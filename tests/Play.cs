@@ -21,6 +21,25 @@ static class Play {
 		Host.Start();
 	}
 
+	//---Plays until the game-over panel is up; gives what was printed
+	public static string ToGameOver () {
+		string log = Run("wait 1", "click Play", "wait 60", "touch 1");
+		for (int i = 0; i < 300 && !GameObject.Find("GameOver(Clone)"); i++) {
+			log += Run("wait 1");
+		}
+		return log + Run("wait 1");
+	}
+
+	public static Transform Player () {
+		return Object.FindObjectsOfType<ControlPlayer>()[0].transform;
+	}
+
+	public static void WalkTo (float x) {
+		for (int i = 0; i < 500 && Player().position.x < x; i++) {
+			Run("wait 1");
+		}
+	}
+
 	//---Runs the actions and gives what they printed, standard error too
 	public static string Run (params string[] actions) {
 		StringWriter output = new StringWriter();

@@ -60,11 +60,9 @@ namespace UnityEngine {
 		}
 	}
 
+	//---Plays no animation
 	public class Animator : Component {
-		public string trigger;
-
 		public void SetTrigger (string name) {
-			trigger = name;
 		}
 	}
 
