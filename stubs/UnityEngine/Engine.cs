@@ -102,13 +102,16 @@ namespace UnityEngine {
 			}
 		}
 
-		//---Input events such as OnMouseDown, sent only to the components that have them
-		public static void Notify (GameObject go, string method, params object[] args) {
+		//---Input events such as OnMouseDown, sent only to the components that have them; says
+		//---whether any had it
+		public static bool Notify (GameObject go, string method, params object[] args) {
+			bool received = false;
 			foreach (Component c in go.components.ToArray()) {
 				if (c) {
-					Call(c, method, args);
+					received |= Call(c, method, args);
 				}
 			}
+			return received;
 		}
 
 		//---Calls the method where the component has it; says whether it had it
@@ -142,15 +145,7 @@ namespace UnityEngine {
 		}
 
 		internal static void Send (GameObject go, string method, object[] args) {
-			bool received = false;
-			if (go.activeInHierarchy) {
-				foreach (Component c in go.components.ToArray()) {
-					if (c) {
-						received |= Call(c, method, args);
-					}
-				}
-			}
-			if (!received) {
+			if (!go.activeInHierarchy || !Notify(go, method, args)) {
 				Console.Error.WriteLine("SendMessage " + method + " has no receiver!");
 			}
 		}
