@@ -23,17 +23,17 @@ public class PlayGameTest : MonoBehaviour {
 		PlayGamesPlatform.DebugLogEnabled = true;
 		PlayGamesPlatform.Activate(); 
 		Social.localUser.Authenticate((bool success) => {
-		});
-		coins = PlayerPrefs.GetInt ("candy", 0);
-		// More than 100 saved candy is required; exactly 100 grants nothing.
-		if (coins > 100) {// test luon
-			Social.ReportProgress (AchivementID, 100.0f, (bool success) => {
-				(Social.Active as GooglePlayGames.PlayGamesPlatform)
-					.IncrementAchievement (AchivementID, 5, (bool c) => {
-					AchiTest = true;
+			coins = PlayerPrefs.GetInt ("candy", 0);
+			// More than 100 saved candy is required; exactly 100 grants nothing.
+			if (coins > 100) {// test luon
+				Social.ReportProgress (AchivementID, 100.0f, (bool success) => {
+					(Social.Active as GooglePlayGames.PlayGamesPlatform)
+						.IncrementAchievement (AchivementID, 5, (bool c) => {
+						AchiTest = true;
+					});
 				});
-			});
-		}
+			}
+		});
 	}
 	void OnGUI () {
 		if (AchiTest){

@@ -1,5 +1,6 @@
-// Stand-in for Google Play Games (a sign-in service, not rebuilt here): signs the local user in,
-// keeps each achievement's progress and steps and each leaderboard's best, and prints them.
+// Stand-in for Google Play Games (a sign-in service, not rebuilt here): signs the local user in on
+// the next frame, refuses reports until then, keeps each achievement's progress and steps and each
+// leaderboard's best, and prints them.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -8,15 +9,16 @@ using UnityEngine.SocialPlatforms;
 namespace GooglePlayGames {
 	public class PlayGamesPlatform : ISocialPlatform, ILocalUser {
 		public static bool DebugLogEnabled;
-		static PlayGamesPlatform instance = new PlayGamesPlatform();
 		bool authenticated;
 		Dictionary<string, double> progress = new Dictionary<string, double>();
 		Dictionary<string, int> steps = new Dictionary<string, int>();
 		Dictionary<string, long> best = new Dictionary<string, long>();
 
+		//---Once a start of the game: not signed in yet
 		public static PlayGamesPlatform Activate () {
-			Social.Active = instance;
-			return instance;
+			PlayGamesPlatform platform = new PlayGamesPlatform();
+			Social.Active = platform;
+			return platform;
 		}
 
 		public ILocalUser localUser {
@@ -24,22 +26,39 @@ namespace GooglePlayGames {
 		}
 
 		public void Authenticate (Action<bool> callback) {
-			authenticated = true;
-			Console.WriteLine("Play Games: signed in");
-			callback(true);
+			GameObject go = new GameObject("PlayGamesSignIn");
+			UnityEngine.Object.DontDestroyOnLoad(go);
+			go.AddComponent<SignIn>().done = () => {
+				authenticated = true;
+				Console.WriteLine("Play Games: signed in");
+				callback(true);
+			};
+		}
+
+		class SignIn : MonoBehaviour {
+			public Action done;
+
+			void Update () {
+				Destroy(gameObject);
+				done();
+			}
 		}
 
 		public void ReportProgress (string achievementID, double value, Action<bool> callback) {
 			double old;
 			progress.TryGetValue(achievementID, out old);
-			progress[achievementID] = Math.Max(old, value);
+			if (authenticated) {
+				progress[achievementID] = Math.Max(old, value);
+			}
 			callback(authenticated);
 		}
 
 		public void IncrementAchievement (string achievementID, int count, Action<bool> callback) {
 			int old;
 			steps.TryGetValue(achievementID, out old);
-			steps[achievementID] = old + count;
+			if (authenticated) {
+				steps[achievementID] = old + count;
+			}
 			callback(authenticated);
 		}
 

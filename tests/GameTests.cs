@@ -225,7 +225,7 @@ public class GameTests {
 	[Fact]
 	public void PlayGamesSignsInAndShowsTheCandyAchievementUntilTapped () {
 		Play.Start(1, "help=1", "candy=101");
-		string shown = Play.Run("wait 1", "show");
+		string shown = Play.Run("wait 2", "show");
 		Assert.Contains("Play Games: signed in", shown);
 		Assert.Contains("button 'Achievement Actived'", shown);
 		Assert.DoesNotContain("Achievement Actived", Play.Run("tap 20 120", "wait 1", "show"));
