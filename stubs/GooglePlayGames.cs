@@ -45,27 +45,29 @@ namespace GooglePlayGames {
 		}
 
 		public void ReportProgress (string achievementID, double value, Action<bool> callback) {
-			double old;
-			progress.TryGetValue(achievementID, out old);
 			if (authenticated) {
+				double old;
+				progress.TryGetValue(achievementID, out old);
 				progress[achievementID] = Math.Max(old, value);
 			}
 			callback(authenticated);
 		}
 
 		public void IncrementAchievement (string achievementID, int count, Action<bool> callback) {
-			int old;
-			steps.TryGetValue(achievementID, out old);
 			if (authenticated) {
+				int old;
+				steps.TryGetValue(achievementID, out old);
 				steps[achievementID] = old + count;
 			}
 			callback(authenticated);
 		}
 
 		public void ReportScore (long score, string board, Action<bool> callback) {
-			long old;
-			best[board] = best.TryGetValue(board, out old) ? Math.Max(old, score) : score;
-			Console.WriteLine("Play Games: best on " + board + " is " + best[board]);
+			if (authenticated) {
+				long old;
+				best[board] = best.TryGetValue(board, out old) ? Math.Max(old, score) : score;
+				Console.WriteLine("Play Games: best on " + board + " is " + best[board]);
+			}
 			callback(authenticated);
 		}
 
