@@ -27,13 +27,13 @@ public class ControllerManagement : MonoBehaviour {
 
 	private float rangerDistance; //---Phan chia cua Rangernya
 	private float delayCrashTime; //----Thoi gian en play
-	private float oldestPosYTube; //--Pos Y cua stick cu nhat
+	private float oldestPosXTube; //--Pos X cua stick cu nhat
 	private float delayTimeKick; //---Thoi gian delay khi touch up
 	private float delayTimeRotate; //---Thoi gian delay rotate
 
 	private float oldRangerPosX; //---Pos X cu
 
-	private float oldPosYTube; //---Toa do Y cua Stick cu
+	private float oldPosXTube; //---Toa do X cua Stick cu
 	private float oldPosXPlane; //----Toa do X cua Plane cu
 	private float oldestPosXPlane; //--Toa do X cua Plane cu nhat
 
@@ -201,12 +201,12 @@ public class ControllerManagement : MonoBehaviour {
 		oldRangerPosX = currentPlane.transform.position.x 
 			- spawnTubePoint.transform.position.x - 0.005f;
 
-		oldPosYTube = crtTube.transform.position.x;//--Xu ly tube
+		oldPosXTube = crtTube.transform.position.x;//--Xu ly tube
 
 
 		//---Luu Tube cu va cu nhat
 		if (oldTube) {
-			oldestPosYTube = oldTube.transform.position.x;
+			oldestPosXTube = oldTube.transform.position.x;
 		}
 
 		//--Xu ly Plane
@@ -521,7 +521,7 @@ public class ControllerManagement : MonoBehaviour {
 						mainPlayer.transform.position = playerPoint.transform.position;
 
 						if (oldTube) {
-							oldTube.transform.position = new Vector3(oldestPosYTube - oldRangerPosX + 0.005f, 
+							oldTube.transform.position = new Vector3(oldestPosXTube - oldRangerPosX + 0.005f, 
 							                                         oldTube.transform.position.y, oldTube.transform.position.z);
 						}
 
@@ -532,7 +532,7 @@ public class ControllerManagement : MonoBehaviour {
 
 						//---Reset crttube
 						if (crtTube) {
-							crtTube.transform.position = new Vector3(oldPosYTube - oldRangerPosX + 0.005f, 
+							crtTube.transform.position = new Vector3(oldPosXTube - oldRangerPosX + 0.005f, 
 							                                         crtTube.transform.position.y, crtTube.transform.position.z);
 						}
 
@@ -583,7 +583,7 @@ public class ControllerManagement : MonoBehaviour {
 					//---Move plane
 					currentPlane.transform.position = spawnTubePoint.transform.position + new Vector3(0.005f, 0, 0);
 					if (oldTube) {
-						oldTube.transform.position = new Vector3(oldestPosYTube - oldRangerPosX + 0.005f, 
+						oldTube.transform.position = new Vector3(oldestPosXTube - oldRangerPosX + 0.005f, 
 						                                         oldTube.transform.position.y, oldTube.transform.position.z);
 					}
 					
@@ -593,7 +593,7 @@ public class ControllerManagement : MonoBehaviour {
 					}
 		//---Reset crttube
 					if (crtTube) {
-						crtTube.transform.position = new Vector3(oldPosYTube - oldRangerPosX + 0.005f, 
+						crtTube.transform.position = new Vector3(oldPosXTube - oldRangerPosX + 0.005f, 
 						                                         crtTube.transform.position.y, crtTube.transform.position.z);
 					}
 					//-----Set Plane cu
