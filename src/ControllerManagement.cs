@@ -138,7 +138,6 @@ public class ControllerManagement : MonoBehaviour {
 		{
 			//----------Neu thanh cong
 			var N = SimpleJSON.JSON.Parse(www.data);
-			var loginFlag = N["status"];
 			User.id = (string) N["id"];
 			User.imei = (string) N["imeiId"];
 			User.android_id = (string) N["deviceId"];
